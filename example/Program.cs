@@ -75,7 +75,7 @@ public static class Program
         }
         else if (method != null)
         {
-            method.Invoke(manager, null);
+            Engine.Click(() => method.Invoke(manager, null));
         }
         else
         {

@@ -350,6 +350,7 @@ public class GameManager : MonoBehaviour
     {
 	AdmobAd.Instance().ShowInterstitialAd();
         isCompleted = true;
+        Time.timeScale = 1;
         Application.LoadLevel("Menu");
 
     }

@@ -122,14 +122,14 @@ public class MenuManager : MonoBehaviour {
 
                 if (PlayerPrefs.GetInt("Scene2") == 1)
                 {
-                    Scene2Locked.gameObject.SetActive(true);
-                    Scene2Unlocked.gameObject.SetActive(false);
+                    Scene2Locked.gameObject.SetActive(false);
+                    Scene2Unlocked.gameObject.SetActive(true);
                 }
 
                 else
                 {
-                    Scene2Locked.gameObject.SetActive(false);
-                    Scene2Unlocked.gameObject.SetActive(true);
+                    Scene2Locked.gameObject.SetActive(true);
+                    Scene2Unlocked.gameObject.SetActive(false);
                 }
 
                 break;
@@ -394,6 +394,16 @@ public class MenuManager : MonoBehaviour {
         }
 
         PanelNo = 2;
+    }
+
+    public void SoundOn()
+    {
+        PlayerPrefs.SetString("SoundOn", "True");
+    }
+
+    public void SoundOff()
+    {
+        PlayerPrefs.SetString("SoundOn", "False");
     }
 
     public void Store()

@@ -250,7 +250,12 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value)
         {
-            Values[key] = value.ToString();
+            SetString(key, value.ToString());
+        }
+
+        public static void SetString(string key, string value)
+        {
+            Values[key] = value;
         }
 
         public static void DeleteAll()
@@ -348,6 +353,7 @@ namespace UnityEngine
         public static bool quit;
         internal static string pendingLevel;
         internal static bool quitRequested;
+        static Action click;
         static readonly List<(IEnumerator Routine, float Wait)> routines = new List<(IEnumerator Routine, float Wait)>();
 
         public static void Load(string name)
@@ -359,6 +365,7 @@ namespace UnityEngine
             }
             routines.Clear();
             pendingLevel = null;
+            click = null;
             quitRequested = false;
             quit = false;
             Application.loadedLevel = Scenes.FindIndex(scene => scene.Name == name);
@@ -374,6 +381,11 @@ namespace UnityEngine
                 component.destroyed = true;
             }
             Objects.Remove(gameObject);
+        }
+
+        public static void Click(Action button)
+        {
+            click = button;
         }
 
         public static void Press(KeyCode key)
@@ -424,6 +436,11 @@ namespace UnityEngine
                 {
                     behaviour.Send("Update");
                 }
+            }
+            if (click != null)
+            {
+                click();
+                click = null;
             }
             for (int i = 0; i < routines.Count; i++)
             {
