@@ -9,7 +9,7 @@ public class UIPanel : MonoBehaviour
 
 public abstract class Tween : MonoBehaviour
 {
-    public float duration = 0.5f;
+    public float duration = 0.4f;
     float factor;
     int direction;
 
