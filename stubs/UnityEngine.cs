@@ -406,6 +406,11 @@ namespace UnityEngine
             return Objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
         }
 
+        static bool Running(MonoBehaviour behaviour)
+        {
+            return behaviour.enabled && behaviour.gameObject.activeSelf;
+        }
+
         internal static void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext())
@@ -424,7 +429,7 @@ namespace UnityEngine
         {
             foreach (var behaviour in Behaviours())
             {
-                if (!behaviour.started && behaviour.enabled && behaviour.gameObject.activeSelf && !behaviour.destroyed)
+                if (!behaviour.started && Running(behaviour))
                 {
                     behaviour.started = true;
                     behaviour.Send("Start");
@@ -432,7 +437,7 @@ namespace UnityEngine
             }
             foreach (var behaviour in Behaviours())
             {
-                if (behaviour.started && behaviour.enabled && behaviour.gameObject.activeSelf && !behaviour.destroyed)
+                if (behaviour.started && Running(behaviour))
                 {
                     behaviour.Send("Update");
                 }
