@@ -27,6 +27,7 @@ public class GameManager : MonoBehaviour
     public UIPanel LevelCompletPanel;
     public UIPanel GameOverPanel;
     public int PanelNo;
+    bool completing;
 
     void Start ()
     {
@@ -177,8 +178,9 @@ public class GameManager : MonoBehaviour
         {
             PanelNo = 3;
         }
-        if (health >= 5 && TotalEnemy == 0)
+        if (health >= 5 && TotalEnemy == 0 && !completing)
         {
+            completing = true;
             StartCoroutine("Complete");
             if(Application.loadedLevelName == "scene1")
             {

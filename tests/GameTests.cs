@@ -215,6 +215,8 @@ public class GameTests
         Type("LoadS1L2", "kill", "kill", "wait 3");
         Assert.Equal(1, Alpha("LevelComplet"));
         Assert.Equal(1, PlayerPrefs.GetInt("S1L3"));
+        Type("OnPause", "OnResume", "wait 3");
+        Assert.Equal(2, output.ToString().Split("Mission Completed").Length - 1);
 
         Type("Next", "LoadS1L10");
         while (Enemies() > 0)
