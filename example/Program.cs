@@ -151,7 +151,7 @@ public static class Program
         manager.CoinsText = new GameObject("CoinsText", typeof(Text)).GetComponent<Text>();
         manager.CFPP = new GameObject("CFPP", typeof(TouchController));
         manager.MapCamera = new GameObject("MapCamera");
-        manager.UGUIConvess = new GameObject("UGUIConvess");
+        manager.UGUICanvas = new GameObject("UGUICanvas");
         manager.player = new GameObject("FPS Player", typeof(InputControl), typeof(AudioListener));
         for (int i = 1; i <= 4; i++)
         {

@@ -17,7 +17,7 @@ public class GameManager : MonoBehaviour
     public static int Coins;
     public GameObject CFPP;
     public GameObject MapCamera;
-    public GameObject UGUIConvess;
+    public GameObject UGUICanvas;
     public GameObject player;
     public static bool isCompleted;
     public bool Adtogle = false;
@@ -260,7 +260,7 @@ public class GameManager : MonoBehaviour
                 LevelCompletPanel.GetComponent<TweenScale>().PlayReverse();
                 GameOverPanel.GetComponent<TweenScale>().PlayReverse();
                 CFPP.gameObject.SetActive(true);
-                UGUIConvess.gameObject.SetActive(true);
+                UGUICanvas.gameObject.SetActive(true);
                 MapCamera.gameObject.SetActive(true);
                 player.gameObject.GetComponent<InputControl>().enabled = true;
                 break;
@@ -277,7 +277,7 @@ public class GameManager : MonoBehaviour
                 player.gameObject.GetComponent<InputControl>().enabled = false;
                 CFPP.gameObject.GetComponent<TouchController>().enabled = false;
                 MapCamera.gameObject.SetActive(false);
-                UGUIConvess.gameObject.SetActive(false);
+                UGUICanvas.gameObject.SetActive(false);
                 break;
             case 2:
                 Time.timeScale = 0;
@@ -289,7 +289,7 @@ public class GameManager : MonoBehaviour
                 GameOverPanel.GetComponent<TweenScale>().PlayReverse();
                 CFPP.gameObject.SetActive(false);
                 MapCamera.gameObject.SetActive(false);
-                UGUIConvess.gameObject.SetActive(false);
+                UGUICanvas.gameObject.SetActive(false);
 
                 break;
             case 3:
@@ -306,7 +306,7 @@ public class GameManager : MonoBehaviour
                 GameOverPanel.GetComponent<TweenScale>().PlayForward();
                 CFPP.gameObject.SetActive(false);
                 MapCamera.gameObject.SetActive(false);
-                UGUIConvess.gameObject.SetActive(false);
+                UGUICanvas.gameObject.SetActive(false);
                 break;
         }
     }
